@@ -40,8 +40,8 @@ namespace BeetleTurretPlus
                     // Walks the first child four levels deep; this depends on the beetle model's
                     // fixed hierarchy.
                     Transform model = self.modelLocator.modelTransform.GetChild(0).GetChild(0).GetChild(0).GetChild(0);
-                    Transform turretMinigun = model.Find("DisplayDroneWeaponMinigun(Clone)");
-                    Transform turretLauncher = model.Find("DisplayDroneWeaponLauncher(Clone)");
+                    Transform turretMinigun = model.GetChild(0).Find("DisplayDroneWeaponMinigun(Clone)");
+                    Transform turretLauncher = model.GetChild(0).GetChild(0).Find("DisplayDroneWeaponLauncher(Clone)");
 
                     // Inventory changes fire repeatedly, so a model is only added when none is
                     // found, which avoids stacking duplicates.
